@@ -60,7 +60,6 @@ public class walk : MonoBehaviour
     }
     public void DmageMe(int hp)
     {
-
-
+        HP -= hp;
     }
 }
