@@ -69,8 +69,7 @@ public class BritishFireScript : MonoBehaviour
             {
                 r.collider.GetComponent<GermOfficerHp>().HP = r.collider.GetComponent<GermOfficerHp>().HP - damage;
             }
-            // Grenadiers are matched here by the tag "ally", not "Ally.gren".
-            if (r.collider.tag == "ally")
+            if (r.collider.tag == "Ally.gren")
             {
                 r.collider.GetComponent<GermGrenHP>().HP = r.collider.GetComponent<GermGrenHP>().HP - damage;
             }

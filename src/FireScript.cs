@@ -35,9 +35,9 @@ public class FireScript : MonoBehaviour {
 	private int damage; // урон
 	private Rigidbody2D rb; // для тела юнита
 	void Start () {
-		// The bonus bought under "warUP_F" is added to damage, truncated to an int.
-		if (PlayerPrefs.GetFloat ("warUP_F") > 0) {
-			damage += (int)PlayerPrefs.GetFloat("warUP_F");
+		// The damage bonus bought in the shop under "warUP_I" is added to damage.
+		if (PlayerPrefs.GetInt ("warUP_I") > 0) {
+			damage += PlayerPrefs.GetInt("warUP_I");
 		}
 		rb = GetComponent<Rigidbody2D> (); // сохраняем тело юнита
 		_animation = GetComponent<Animator> (); // сохраняем аниматор

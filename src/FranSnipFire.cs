@@ -82,7 +82,7 @@ public class FranSnipFire : MonoBehaviour
             {
                 h.collider.GetComponent<GermOfficerHp>().HP = h.collider.GetComponent<GermOfficerHp>().HP - damage;
             }
-            if (h.collider.tag == "ally")
+            if (h.collider.tag == "Ally.gren")
             {
                 h.collider.GetComponent<GermGrenHP>().HP = h.collider.GetComponent<GermGrenHP>().HP - damage;
             }

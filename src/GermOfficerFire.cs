@@ -32,11 +32,10 @@ public class GermOfficerFire : MonoBehaviour
 
     void Start()
     {
-        // PlayerPrefs returns 0 for a missing key, so no saved upgrade leaves damage unchanged; a
-        // saved 2.7 adds 2.
-        if (PlayerPrefs.GetFloat("offUP_F") > 0)
+        // PlayerPrefs returns 0 for a missing key, so no saved upgrade leaves damage unchanged.
+        if (PlayerPrefs.GetInt("offUP_I") > 0)
         {
-            damage += (int)PlayerPrefs.GetFloat("offUP_F");
+            damage += PlayerPrefs.GetInt("offUP_I");
         }
         _animation = GetComponent<Animator>();
     }

@@ -32,9 +32,9 @@ public class GermSnipFire : MonoBehaviour
 
     void Start()
     {
-        if (PlayerPrefs.GetFloat("snipUP_F") > 0)
+        if (PlayerPrefs.GetInt("snipUP_I") > 0)
         {
-            damage += (int)PlayerPrefs.GetFloat("snipUP_F");
+            damage += PlayerPrefs.GetInt("snipUP_I");
         }
         _animation = GetComponent<Animator>();
     }

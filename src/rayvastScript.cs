@@ -83,12 +83,12 @@ public class rayvastScript : MonoBehaviour
                 hit.collider.GetComponent<GermSnipHp>().HP = hit.collider.GetComponent<GermSnipHp>().HP - damage;
             }
 
-            if (hit.collider.tag == "ally.warrior")
+            if (hit.collider.tag == "Ally.warrior")
             {
                 hit.collider.GetComponent<GermansHpScript>().HP = hit.collider.GetComponent<GermansHpScript>().HP - damage;
             }
 
-            // Both "ally" and "ally.warrior" reduce GermansHpScript health.
+            // Both "ally" and "Ally.warrior" reduce GermansHpScript health.
             if (hit.collider.tag == "ally")
             {
                 hit.collider.GetComponent<GermansHpScript>().HP = hit.collider.GetComponent<GermansHpScript>().HP - damage;
