@@ -38,14 +38,12 @@ namespace UnityEngine
     public sealed class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public GameObject gameObject => collider.gameObject;
     }
 
     public struct RaycastHit2D
     {
         public Collider2D collider;
         public float distance;
-        public Vector2 point;
         public static implicit operator bool(RaycastHit2D hit) => !(hit.collider is null);
     }
 
@@ -69,7 +67,7 @@ namespace UnityEngine
                 float enter = 0, exit = distance;
                 if (!Slab(origin.x, dir.x, low.x, high.x, ref enter, ref exit) || !Slab(origin.y, dir.y, low.y, high.y, ref enter, ref exit)) continue;
                 if (nearest.collider is null || enter < nearest.distance)
-                    nearest = new RaycastHit2D { collider = c, distance = enter, point = origin + dir * enter };
+                    nearest = new RaycastHit2D { collider = c, distance = enter };
             }
             return nearest;
         }
