@@ -74,7 +74,7 @@ Console.WriteLine("Clicked level 1");
 select.LoadLevel1();
 Engine.Frame();
 var seen = new Dictionary<BritichHPscript, int>();
-for (int frame = 0; frame < 300 / 0.02 && Application.loadedLevel == 1; frame++)
+for (int frame = 0; frame < 300 / 0.02; frame++)
 {
     Engine.Frame();
     if (Application.loadedLevel != 1) break;
