@@ -25,8 +25,8 @@ public class BritishFireScript : MonoBehaviour
     private bool go;
     // Use this for initialization
     void Start () {
-        // Damage equals the saved level number.
-        damage = PlayerPrefs.GetInt("EnableScene");
+        // Damage equals the level's number, one more than the zero-based saved index.
+        damage = PlayerPrefs.GetInt("EnableScene") + 1;
         anim = GetComponent<Animator>();
     }
 	
@@ -34,7 +34,7 @@ public class BritishFireScript : MonoBehaviour
 	void Update () {
         Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x - dist, gunpoint.transform.position.y));
         reload += Time.deltaTime;
-        // Detection uses dist, but the shot ray uses dist2.
+        // Detection and the shot ray both use dist.
         if (Physics2D.Raycast(gunpoint.gameObject.transform.position, Vector2.left, dist, layer))
         {
             _Fire();
@@ -54,8 +54,8 @@ public class BritishFireScript : MonoBehaviour
         {
         anim.Play("FranFire");
         reload = 0;
-        RaycastHit2D r = Physics2D.Raycast(gunpoint.transform.position, Vector2.left, dist2, layer);
-        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x - dist2, gunpoint.transform.position.y),new Vector4(1,0,0,1));
+        RaycastHit2D r = Physics2D.Raycast(gunpoint.transform.position, Vector2.left, dist, layer);
+        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x - dist, gunpoint.transform.position.y),new Vector4(1,0,0,1));
             // Uses separate ifs; the tags are different, so at most one branch runs.
             if(r.collider.tag == "Ally.sniper")
             {

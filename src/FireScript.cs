@@ -44,8 +44,7 @@ public class FireScript : MonoBehaviour {
 		speed2 = speed; // сохраняем скорость в переменную
 	}
 	void Update () {
-		// The detection ray uses dist, while the shot in _Fire uses dist2, so dist2 should reach
-		// at least as far.
+		// The detection ray and the shot in _Fire both use dist.
 		if (Physics2D.Raycast (gunpoint.transform.position, Vector2.right, dist, layer)) {
 			run = false;
 			_Fire ();
@@ -69,8 +68,8 @@ public class FireScript : MonoBehaviour {
 			_animation.Play ("Fire");
 			reload = 0;
 	
-			RaycastHit2D hit = Physics2D.Raycast (gunpoint.transform.position, Vector2.right, dist2, layer);
-			Debug.DrawLine (gunpoint.transform.position, new Vector2 (gunpoint.transform.position.x + dist2, gunpoint.transform.position.y), new Vector4 (1f, 0, 0, 1f));
+			RaycastHit2D hit = Physics2D.Raycast (gunpoint.transform.position, Vector2.right, dist, layer);
+			Debug.DrawLine (gunpoint.transform.position, new Vector2 (gunpoint.transform.position.x + dist, gunpoint.transform.position.y), new Vector4 (1f, 0, 0, 1f));
 			// Assumes the hit collider carries a BritichHPscript component.
 			hit.collider.GetComponent<BritichHPscript> ().HP = hit.collider.GetComponent<BritichHPscript> ().HP - damage; // уменьшаем хп на заданный урон
 		}

@@ -66,10 +66,9 @@ public class FranSnipFire : MonoBehaviour
         {
         _animation.Play("FranSnipFire");
         reload = 0;
-        // The hit is taken with dist2, so if dist is longer than dist2 this cast can find no
-        // collider.
-        RaycastHit2D h = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist2, layer);
-        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist2, gunpoint.transform.position.y),new Vector4(1,0,0,1));
+        // The hit is taken with dist, the range that found the target.
+        RaycastHit2D h = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist, layer);
+        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y),new Vector4(1,0,0,1));
             if (h.collider.tag == "Ally.sniper")
             {
                 h.collider.GetComponent<GermSnipHp>().HP = h.collider.GetComponent<GermSnipHp>().HP - damage;

@@ -66,7 +66,7 @@ public class GermOfficerFire : MonoBehaviour
 
 
         Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y), Color.yellow);
-        // Only the shorter range check triggers a shot, while the hit below uses dist2.
+        // Only the dist check triggers a shot, and the hit below uses the same range.
         if (Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist, layer))
         {
             _Fire();
@@ -82,8 +82,8 @@ public class GermOfficerFire : MonoBehaviour
         if (reload > firerate)
         {
             reload = 0;
-            RaycastHit2D hit = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist2, layer);
-            Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist2, gunpoint.transform.position.y), Color.red);
+            RaycastHit2D hit = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist, layer);
+            Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y), Color.red);
             // Only colliders tagged Enemy take damage, and they must carry BritichHPscript.
             if (hit.collider.tag == "Enemy")
             {

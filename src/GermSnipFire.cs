@@ -76,8 +76,8 @@ public class GermSnipFire : MonoBehaviour
             // range.
             _animation.Play("GermSnipFire");
             reload = 0;
-            RaycastHit2D hit = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist2, layer);
-            Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist2, gunpoint.transform.position.y), Color.red);
+            RaycastHit2D hit = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist, layer);
+            Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y), Color.red);
             // Trench colliders must also carry BritichHPscript, or this assignment fails.
             if (hit.collider.tag == "Enemy" || hit.collider.tag == "Trench")
             {

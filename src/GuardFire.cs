@@ -18,8 +18,8 @@ public class GuardFire : MonoBehaviour
     void Start()
     {
         // Damage is read from the saved "EnableScene" value, so it overrides the inspector value
-        // and grows with that number.
-        damage = PlayerPrefs.GetInt("EnableScene");
+        // and grows with that number; the first level, stored as 0, deals 1.
+        damage = PlayerPrefs.GetInt("EnableScene") + 1;
         animation = GetComponent<Animator>();
     }
 

@@ -51,7 +51,7 @@ public class rayvastScript : MonoBehaviour
         reload += Time.deltaTime;
 
 
-        // Detection uses dist but the damaging ray uses dist2.
+        // Detection and the damaging ray both use dist.
         if (Physics2D.Raycast(gameObject.transform.position, Vector2.left, dist, layer))
         {
             _Fire();
@@ -73,9 +73,9 @@ public class rayvastScript : MonoBehaviour
         if (reload > firerate)
         {
             reload = 0;
-            RaycastHit2D hit = Physics2D.Raycast(transform.position, Vector2.left, dist2, layer);
+            RaycastHit2D hit = Physics2D.Raycast(transform.position, Vector2.left, dist, layer);
 
-            Debug.DrawLine(transform.position, new Vector2(transform.position.x - dist2, transform.position.y), Color.red);
+            Debug.DrawLine(transform.position, new Vector2(transform.position.x - dist, transform.position.y), Color.red);
             // Each tag maps to a specific health component; a hit tagged otherwise takes no
             // damage.
             if (hit.collider.tag == "Ally.sniper")

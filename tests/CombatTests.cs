@@ -155,9 +155,41 @@ public class CombatTests : EngineTest
             .Set("layer", 1 << Allies);
 
         Engine.Run(1.5f);
-        Assert.Equal(new[] { 8, 4, 7, 6, 8f }, new[] { gren1.HP, gren2.HP, warrior.HP, officer.HP, marksman.HP });
+        Assert.Equal(new[] { 7, 4, 7, 6, 7f }, new[] { gren1.HP, gren2.HP, warrior.HP, officer.HP, marksman.HP });
         Assert.Equal(5, rifleman.transform.position.x);
         Assert.Equal(3.5f, walker.transform.position.x, 3);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AtTheFirstLevelEachGunDamagesWhatItsFireRangeFindsPastItsOtherRange()
+    {
+        T Gun<T>(string tag, float y, bool right) where T : Component, new()
+        {
+            int layer = tag == "Enemy" ? Enemies : Allies;
+            var gun = Unit<T>(tag, right ? 0 : 4, y, layer);
+            return gun.Set("gunpoint", Child(gun, right ? 0.6f : -0.6f).transform).Set("dist", 5).Set("dist2", 2).Set("firerate", 1)
+                .Set("layer", 1 << (Allies + Enemies - layer));
+        }
+        var enemies = new[] { 0, 3, 6 }.Select(y => Unit<BritichHPscript>("Enemy", 4, y, Enemies)).ToArray();
+        Gun<FireScript>("Ally.warrior", 0, true).Set("damage", 1);
+        Gun<GermSnipFire>("Ally.sniper", 3, true).Set("damage", 1);
+        Gun<GermOfficerFire>("Ally.officer", 6, true).Set("damage", 1);
+
+        var grenadier = Unit<GermGrenHP>("Ally.gren", 0, 9, Allies).Set("HP", 10);
+        Gun<BritishFireScript>("Enemy", 9, false);
+        var officer = Unit<GermOfficerHp>("Ally.officer", 4, 12, Allies).Set("HP", 10);
+        Gun<FranSnipFire>("Enemy", 12, true);
+        var warrior = Infantry(0, 15);
+        var gunner = Unit<rayvastScript>("Enemy", 4, 15, Enemies);
+        gunner.Set("hero", gunner.gameObject).Set("dist", 5).Set("dist2", 2).Set("firerate", 1).Set("damage", 3).Set("layer", 1 << Allies);
+        var marksman = Unit<GermSnipHp>("Ally.sniper", 4, 18, Allies).Set("HP", 10);
+        var guard = Unit<GuardFire>("Guard", 0, 18, Enemies);
+        guard.Set("gunpoint", Child(guard, 0.6f).transform).Set("dist", 5).Set("firerate", 1).Set("layer", 1 << Allies);
+
+        Engine.Run(1.1f);
+        Assert.Equal(new[] { 1, 1, 1 }, enemies.Select(e => e.HP));
+        Assert.Equal(new[] { 9, 6, 7, 9f }, new[] { grenadier.HP, officer.HP, warrior.HP, marksman.HP });
         Assert.Empty(Engine.Errors);
     }
 
