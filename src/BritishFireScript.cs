@@ -37,6 +37,8 @@ public class BritishFireScript : MonoBehaviour
         // Detection and the shot ray both use dist.
         if (Physics2D.Raycast(gunpoint.gameObject.transform.position, Vector2.left, dist, layer))
         {
+            go = false;
+            anim.SetBool("Go",go);
             _Fire();
 
         }

@@ -47,6 +47,7 @@ public class FireScript : MonoBehaviour {
 		// The detection ray and the shot in _Fire both use dist.
 		if (Physics2D.Raycast (gunpoint.transform.position, Vector2.right, dist, layer)) {
 			run = false;
+			_animation.SetBool ("Go12", run);
 			_Fire ();
 		} else {
 

@@ -136,9 +136,10 @@ public class LoadScene : MonoBehaviour {
 		if (Advertisement.IsReady ()) {
 			Advertisement.Show ();
 			// Adds the reward a second time, doubling it; the button is hidden so this happens
-			// only once.
+			// only once. The count-up stops so that it can't write over the doubled reward.
 			allmoney = allmoney + allmoneyValue;
 			PlayerPrefs.SetInt ("allmoney", allmoney); // получаем больше денег
+			StopAllCoroutines ();
 			Value.text = (allmoneyValue * 2).ToString ();
 			AdsButton.SetActive (false);
 		}

@@ -86,6 +86,7 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     /// <summary>Position is the world position; a child keeps its offset from its parent. Rotation is kept, not applied.</summary>
