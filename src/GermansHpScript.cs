@@ -20,7 +20,7 @@ public class GermansHpScript : MonoBehaviour
     private GameObject Officer;
     private float buff;
 
-    private bool inn;
+    private bool buffed;
     // Start is called before the first frame update
     void Start()
     {
@@ -49,12 +49,12 @@ public class GermansHpScript : MonoBehaviour
     void OnTriggerEnter2D(Collider2D collision)
     {
 
-        // The inn flag limits the buff to the first officer contact, however many times triggers
+        // The buffed flag limits the buff to the first officer contact, however many times triggers
         // fire.
-        if (collision.tag == "Ally.officer" && !inn)
+        if (collision.tag == "Ally.officer" && !buffed)
         {
             HP += buff;
-            inn = true;
+            buffed = true;
         }
     }
 

@@ -68,7 +68,7 @@ public class InstantiateScript : MonoBehaviour
         // The saved level number indexes mas directly, so mas needs more entries than the highest
         // level.
         mas[PlayerPrefs.GetInt("EnableScene")].SetActive(true);
-        StartCoroutine(Coroutine());
+        StartCoroutine(Income());
          audio = gameObject.GetComponent<AudioSource>();
         // Mute state comes from "bools": 1 means muted, and anything else, including unset, means
         // sound on.
@@ -186,7 +186,7 @@ public class InstantiateScript : MonoBehaviour
     /// <summary>
     /// Adds score1 each second until maxScore is reached, then keeps checking every second.
     /// </summary>
-    IEnumerator Coroutine()
+    IEnumerator Income()
     {
         for (; ; )
         {

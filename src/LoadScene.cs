@@ -88,7 +88,7 @@ public class LoadScene : MonoBehaviour {
 			audio.mute = false;
 		}
 		if (Application.loadedLevel == 3) {
-			StartCoroutine (Time ());
+			StartCoroutine (CountUpReward ());
 		}
 	}
 
@@ -154,7 +154,7 @@ public class LoadScene : MonoBehaviour {
 	an2.Play("PanelAnim");
 	}
  
-	private IEnumerator Time(){
+	private IEnumerator CountUpReward(){
 		int i = 0;
 		while (i < 100) {
 			// Integer division: the reward counts up over 100 steps, and any remainder below 100

@@ -17,10 +17,10 @@ public class Simple : MonoBehaviour
     void Start()
     {
         if(gameObject.tag != "right")
-        StartCoroutine(Time());
+        StartCoroutine(SendWarriors());
     }
 
-    IEnumerator Time()
+    IEnumerator SendWarriors()
     {
         // The first soldier appears after 10 seconds, then one every 4 seconds for as long as the
         // object lives.

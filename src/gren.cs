@@ -7,13 +7,13 @@ public class gren : MonoBehaviour {
 
 	private ParticleSystem part;
 
-	private CircleCollider2D sir;
+	private CircleCollider2D circle;
 
 	void Start () {
 		Destroy (gameObject, 2f);
 		part = GetComponent<ParticleSystem> ();
 		part.Play ();
-		sir = gameObject.GetComponent<CircleCollider2D> ();
+		circle = gameObject.GetComponent<CircleCollider2D> ();
 	}
 	private void Part(){
 		part.Play ();

@@ -34,12 +34,12 @@ public class walk : MonoBehaviour
 
         bool fire = Input.GetButtonDown("Fire1");
         // The horizontal axis is smoothed between -1 and 1, so speed scales with it.
-        float axisY = Input.GetAxis("Horizontal");
+        float axisX = Input.GetAxis("Horizontal");
 
 
-        gameObject.transform.Translate(Vector3.right * axisY * Speed * Time.deltaTime);
+        gameObject.transform.Translate(Vector3.right * axisX * Speed * Time.deltaTime);
         // Any nonzero axis value, even while easing to rest, keeps the run animation on.
-        if (axisY != 0)
+        if (axisX != 0)
         {
             run = true;
         }
