@@ -57,7 +57,7 @@ public class BritishFireScript : MonoBehaviour
         anim.Play("FranFire");
         reload = 0;
         RaycastHit2D r = Physics2D.Raycast(gunpoint.transform.position, Vector2.left, dist, layer);
-        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x - dist, gunpoint.transform.position.y),new Vector4(1,0,0,1));
+        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x - dist, gunpoint.transform.position.y), Color.red);
             // Uses separate ifs; the tags are different, so at most one branch runs.
             if(r.collider.tag == "Ally.sniper")
             {

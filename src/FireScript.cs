@@ -70,7 +70,7 @@ public class FireScript : MonoBehaviour {
 			reload = 0;
 	
 			RaycastHit2D hit = Physics2D.Raycast (gunpoint.transform.position, Vector2.right, dist, layer);
-			Debug.DrawLine (gunpoint.transform.position, new Vector2 (gunpoint.transform.position.x + dist, gunpoint.transform.position.y), new Vector4 (1f, 0, 0, 1f));
+			Debug.DrawLine (gunpoint.transform.position, new Vector2 (gunpoint.transform.position.x + dist, gunpoint.transform.position.y), Color.red);
 			// Assumes the hit collider carries a BritichHPscript component.
 			hit.collider.GetComponent<BritichHPscript> ().HP = hit.collider.GetComponent<BritichHPscript> ().HP - damage; // уменьшаем хп на заданный урон
 		}

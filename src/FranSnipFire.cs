@@ -68,7 +68,7 @@ public class FranSnipFire : MonoBehaviour
         reload = 0;
         // The hit is taken with dist, the range that found the target.
         RaycastHit2D h = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist, layer);
-        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y),new Vector4(1,0,0,1));
+        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y), Color.red);
             if (h.collider.tag == "Ally.sniper")
             {
                 h.collider.GetComponent<GermSnipHp>().HP = h.collider.GetComponent<GermSnipHp>().HP - damage;

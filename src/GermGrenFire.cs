@@ -68,7 +68,7 @@ public class GermGrenFire : MonoBehaviour {
 			_animation.Play ("GermGrenFire");
 			reload = 0;
 			RaycastHit2D hit = Physics2D.Raycast (gunpoint.transform.position, Vector2.right, dist2, layer);
-			Debug.DrawLine (gunpoint.transform.position, new Vector2 (gunpoint.transform.position.x + dist2, gunpoint.transform.position.y), new Vector4 (1f, 0, 0, 1f));
+			Debug.DrawLine (gunpoint.transform.position, new Vector2 (gunpoint.transform.position.x + dist2, gunpoint.transform.position.y), Color.red);
 			GameObject clone = Instantiate (grenade, gunpoint.position, gunpoint.rotation);
 			// The force is applied at point2 to give the grenade spin.
 			clone.GetComponent<Rigidbody2D> ().AddForceAtPosition (new Vector2 (rightForce, upForce), point2.position);

@@ -45,7 +45,7 @@ public class GuardFire : MonoBehaviour
         animation.Play("guardAnim");
         reload = 0;
         RaycastHit2D h = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist, layer);
-        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y),new Vector4(1,0,0,1));
+        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y), Color.red);
             // Only these four tags take damage; any other tag in the layer is hit for nothing.
             switch (h.collider.tag)
             {

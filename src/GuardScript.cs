@@ -40,7 +40,7 @@ public class GuardScript : MonoBehaviour
         animation.Play("guardAnim");
         reload = 0;
         RaycastHit2D h = Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist, layer);
-        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y),new Vector4(1,0,0,1));
+        Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x + dist, gunpoint.transform.position.y), Color.red);
             // Only the Enemy tag is damaged; other colliders on the layer are ignored.
             if (h.collider.tag == "Enemy")
             {

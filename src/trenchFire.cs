@@ -46,7 +46,7 @@ public class trenchFire : MonoBehaviour
             reload = 0;
             RaycastHit2D r = Physics2D.Raycast(gunpoint.transform.position, Vector2.left, dist2, layer);
 
-            Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x - dist2, gunpoint.transform.position.y), new Vector4(1, 0, 0, 1));
+            Debug.DrawLine(gunpoint.transform.position, new Vector2(gunpoint.transform.position.x - dist2, gunpoint.transform.position.y), Color.red);
             // Damage here stays at the inspector value, since nothing in this class reads it from
             // saved data.
             switch (r.collider.tag)
