@@ -41,7 +41,7 @@ public class GermOfficerFire : MonoBehaviour
     }
     void Update()
     {
-        // The Fire and Walk flags are set but never cleared back here, so the Animator's
+        // The Fire flag is set but never cleared back here, so the Animator's
         // transitions decide when firing ends.
         if (Physics2D.Raycast(gunpoint.transform.position, Vector2.right, dist2, layer))
         {

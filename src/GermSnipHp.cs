@@ -12,7 +12,7 @@ public class GermSnipHp : MonoBehaviour
     {
         if (PlayerPrefs.GetFloat("snipUP_F") > 0)
         {
-            // Added without truncation, unlike the damage upgrade.
+            // Added without truncation, unlike the officer's and grenadier's HP bonus.
             HP += PlayerPrefs.GetFloat("snipUP_F");
         }
     }
